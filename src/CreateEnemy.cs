@@ -38,7 +38,7 @@ public class CreateEnemy : MonoBehaviour
 		if (this.CountTurn == 0)
 		{
 			TextAsset textAsset = Resources.Load("map" + (GameManager._idLevel + 1).ToString()) as TextAsset;
-			this.TextTurn = textAsset.ToString().Split(new char[]
+			this.TextTurn = textAsset.ToString().TrimEnd().Split(new char[]
 			{
 				'\n'
 			});
