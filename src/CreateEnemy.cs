@@ -49,41 +49,41 @@ public class CreateEnemy : MonoBehaviour
 		if (this.CurrentTurn < this.CountTurn)
 		{
 			// Entries are separated by ';' and fields by ','; the first field selects the prefab.
-			string[] array = this.TextTurn[this.CurrentTurn].Split(new char[]
+			string[] entries = this.TextTurn[this.CurrentTurn].Split(new char[]
 			{
 				';'
 			});
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < entries.Length; i++)
 			{
-				string[] array2 = array[i].Split(new char[]
+				string[] fields = entries[i].Split(new char[]
 				{
 					','
 				});
-				int num = Convert.ToInt32(array2[0].ToString());
+				int code = Convert.ToInt32(fields[0]);
 				// Codes 20 and above are bosses; 21 spawns BossPrefabs[1].
-				if (num >= 20)
+				if (code >= 20)
 				{
-					UnityEngine.Object.Instantiate(this.BossPrefabs[num - 20]);
+					UnityEngine.Object.Instantiate(this.BossPrefabs[code - 20]);
 					this.countEnemy++;
 				}
-				else if (num == 2)
+				else if (code == 2)
 				{
-					float aIType = float.Parse(array2[1]);
-					float speed = float.Parse(array2[2]);
-					float num2 = float.Parse(array2[3]);
-					GameObject gameObject = UnityEngine.Object.Instantiate(this.EnemyPrefabs[num]) as GameObject;
-					gameObject.transform.position = new Vector3(num2, UnityEngine.Random.Range(-6.5f, 0.5f), 0f);
-					gameObject.GetComponent<E1Control>().Init(aIType, speed);
+					float aiType = float.Parse(fields[1]);
+					float speed = float.Parse(fields[2]);
+					float x = float.Parse(fields[3]);
+					GameObject projectile = UnityEngine.Object.Instantiate(this.EnemyPrefabs[code]);
+					projectile.transform.position = new Vector3(x, UnityEngine.Random.Range(-6.5f, 0.5f), 0f);
+					projectile.GetComponent<E1Control>().Init(aiType, speed);
 					this.countEnemy++;
 				}
 				else
 				{
-					float hp = float.Parse(array2[1]);
-					float id = float.Parse(array2[2]);
-					float num3 = float.Parse(array2[3]);
-					GameObject gameObject2 = UnityEngine.Object.Instantiate(this.EnemyPrefabs[num]) as GameObject;
-					gameObject2.transform.position = new Vector3(num3, UnityEngine.Random.Range(-6.5f, 0.5f), 0f);
-					gameObject2.GetComponent<enemy0>().Init(hp, id, this.countEnemy);
+					float hp = float.Parse(fields[1]);
+					float id = float.Parse(fields[2]);
+					float x = float.Parse(fields[3]);
+					GameObject enemy = UnityEngine.Object.Instantiate(this.EnemyPrefabs[code]);
+					enemy.transform.position = new Vector3(x, UnityEngine.Random.Range(-6.5f, 0.5f), 0f);
+					enemy.GetComponent<enemy0>().Init(hp, id, this.countEnemy);
 					this.countEnemy++;
 				}
 			}

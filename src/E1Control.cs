@@ -3,13 +3,13 @@ using UnityEngine;
 
 public class E1Control : MonoBehaviour
 {
-	public float _aIType;
+	public float _aiType;
 
 	public float _speed;
 
-	public void Init(float aIType, float speed)
+	public void Init(float aiType, float speed)
 	{
-		this._aIType = aIType;
+		this._aiType = aiType;
 		this._speed = speed;
 	}
 
