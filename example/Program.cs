@@ -1,4 +1,4 @@
-// The start: plays the engine's part. Frames of 0.1 s run until the win screen shows, the hitbox
+// Plays the engine's part: frames of 0.1 s run until the win screen shows, the hitbox
 // touching each live enemy in place of the physics and the player's swing.
 using System;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not rebuilt: only the members the game's scripts call, and
+// Stand-in for the Unity engine: only the members the game's scripts call, and
 // a small frame step in place of the engine's player loop.
 using System;
 using System.Collections.Generic;
